@@ -1,0 +1,33 @@
+using UnityEngine;
+using System.Collections;
+
+[RequireComponent(typeof(ParticleSystem))]
+public class CFX_AutoDestructShuriken : MonoBehaviour
+{
+	public bool OnlyDeactivate;
+
+	void OnEnable()
+	{
+		StartCoroutine("CheckIfAlive");
+	}
+	
+	IEnumerator CheckIfAlive ()
+	{
+		while(true)
+		{
+			// Checked every half second; IsAlive(true) also counts child particle systems.
+			yield return new WaitForSeconds(0.5f);
+			if(!particleSystem.IsAlive(true))
+			{
+				if(OnlyDeactivate)
+				{
+					gameObject.SetActive(false);
+				}
+				else
+					GameObject.Destroy(gameObject);
+				
+				break;
+			}
+		}
+	}
+}
