@@ -1,0 +1,56 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts as a fresh launch of the game: the stand-in reset, the scripts' static fields
+/// back to their first values, and the example's scene list and scene builder installed, with the
+/// pickers' scenes after them.
+/// </summary>
+public abstract class Play
+{
+	static readonly List<KeyValuePair<FieldInfo, object>> statics = Snapshot();
+
+	protected Play()
+	{
+		Host.Reset();
+		foreach (KeyValuePair<FieldInfo, object> s in statics) s.Key.SetValue(null, s.Value);
+		Scenes.Install();
+		Host.Scenes.AddRange(new[] { "Scene1", "Scene2", "Scene3" });
+	}
+
+	static List<KeyValuePair<FieldInfo, object>> Snapshot()
+	{
+		List<KeyValuePair<FieldInfo, object>> found = new List<KeyValuePair<FieldInfo, object>>();
+		foreach (Type t in typeof(LevelManager).Assembly.GetTypes())
+		{
+			if (t.ContainsGenericParameters) continue;
+			RuntimeHelpers.RunClassConstructor(t.TypeHandle);
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+				if (!f.IsLiteral && !f.IsInitOnly) found.Add(new KeyValuePair<FieldInfo, object>(f, f.GetValue(null)));
+		}
+		return found;
+	}
+
+	/// <summary>A scene object with its script: built inactive, its fields set, then activated.</summary>
+	protected static T On<T>(string name, Action<T> set = null) where T : Component
+	{
+		T script = Scenes.Inactive(name).AddComponent<T>();
+		if (set != null) set(script);
+		script.gameObject.SetActive(true);
+		return script;
+	}
+
+	/// <summary>Sets a private serialized field, as the scene file would.</summary>
+	protected static void Set(object target, string field, object value)
+	{
+		target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
+	}
+
+	protected static GameObject Go(string name) { return new GameObject(name); }
+}
