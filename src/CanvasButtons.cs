@@ -275,9 +275,9 @@ public class CanvasButtons : MonoBehaviour
 		// deducted or unlocked.
 		if(PlayerPrefs.GetInt("TotalCoins") >=50000 && PlayerPrefs.GetInt("ExperirnceLevel") >= 7)
 		{
-			pannel.GetComponent<CanvasScript>().updateCanvas();
 			PlayerPrefs.SetInt("TotalCoins",PlayerPrefs.GetInt("TotalCoins")-50000);
 			PlayerPrefs.SetInt("UnlockScene2",1);
+			pannel.GetComponent<CanvasScript>().updateCanvas();
 
 		}
 
@@ -286,9 +286,9 @@ public class CanvasButtons : MonoBehaviour
 	{
 		if(PlayerPrefs.GetInt("TotalCoins") >=100000 && PlayerPrefs.GetInt("ExperirnceLevel") >= 15)
 		{
-			pannel.GetComponent<CanvasScript>().updateCanvas();
 			PlayerPrefs.SetInt("TotalCoins",PlayerPrefs.GetInt("TotalCoins")-100000);
 			PlayerPrefs.SetInt("UnlockScene3",1);
+			pannel.GetComponent<CanvasScript>().updateCanvas();
 
 		}
 
@@ -297,9 +297,9 @@ public class CanvasButtons : MonoBehaviour
 	{
 		if(PlayerPrefs.GetInt("TotalCoins") >=150000 && PlayerPrefs.GetInt("ExperirnceLevel") >=23)
 		{
-			pannel.GetComponent<CanvasScript>().updateCanvas();
 			PlayerPrefs.SetInt("TotalCoins",PlayerPrefs.GetInt("TotalCoins")-150000);
 			PlayerPrefs.SetInt("UnlockScene4",1);
+			pannel.GetComponent<CanvasScript>().updateCanvas();
 
 		}
 		

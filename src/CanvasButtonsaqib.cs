@@ -375,9 +375,9 @@ public class CanvasButtonsaqib : MonoBehaviour {
 	{
 		if(PlayerPrefs.GetInt("TotalCoins")>=50000&&PlayerPrefs.GetInt("ExperirnceLevel")>=7)
 		{
-		pannel.GetComponent<CanvasScript>().updateCanvas();
 		PlayerPrefs.SetInt("TotalCoins",PlayerPrefs.GetInt("TotalCoins")-50000);
 		PlayerPrefs.SetInt("UnlockScene2",1);
+		pannel.GetComponent<CanvasScript>().updateCanvas();
 }
 	
 		
@@ -387,9 +387,9 @@ public class CanvasButtonsaqib : MonoBehaviour {
 		{
 		if(PlayerPrefs.GetInt("TotalCoins")>=100000&&PlayerPrefs.GetInt("ExperirnceLevel")>=15)
 		{
-		pannel.GetComponent<CanvasScript>().updateCanvas();
 		PlayerPrefs.SetInt("TotalCoins",PlayerPrefs.GetInt("TotalCoins")-100000);
 		PlayerPrefs.SetInt("UnlockScene3",1);
+		pannel.GetComponent<CanvasScript>().updateCanvas();
 		
 			}
 		}
@@ -399,9 +399,9 @@ public class CanvasButtonsaqib : MonoBehaviour {
 		{
 		if(PlayerPrefs.GetInt("TotalCoins")>=150000&&PlayerPrefs.GetInt("ExperirnceLevel")>=23)
 		{
-		pannel.GetComponent<CanvasScript>().updateCanvas();
 		PlayerPrefs.SetInt("TotalCoins",PlayerPrefs.GetInt("TotalCoins")-150000);
 		PlayerPrefs.SetInt("UnlockScene4",1);
+		pannel.GetComponent<CanvasScript>().updateCanvas();
 		
 		}
 	

@@ -115,9 +115,7 @@ public class CanvasScript : MonoBehaviour {
 					transform.GetChild(i).transform.GetChild(2).active=true;
 
 
-				// In this pass tiles 1 and 2 take the unlocked sprite when their flag reads 0, and
-				// a missing key also reads 0.
-				if(PlayerPrefs.GetInt("UnlockScene2")==0){
+				if(PlayerPrefs.GetInt("UnlockScene2")==1){
 					transform.GetChild(i).transform.GetComponent<Image>().sprite=Resources.Load<Sprite>("2_unlocked");
 					transform.GetChild(i).transform.GetChild(0).active=false;
 					transform.GetChild(i).transform.GetChild(1).active=true;
@@ -135,7 +133,7 @@ public class CanvasScript : MonoBehaviour {
 				else
 					transform.GetChild(i).transform.GetChild(2).active=true;
 
-				if(PlayerPrefs.GetInt("UnlockScene3")==0){
+				if(PlayerPrefs.GetInt("UnlockScene3")==1){
 					transform.GetChild(i).transform.GetComponent<Image>().sprite=Resources.Load<Sprite>("3_unlocked");
 					transform.GetChild(i).transform.GetChild(0).active=false;
 					transform.GetChild(i).transform.GetChild(1).active=true;

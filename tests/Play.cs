@@ -37,11 +37,21 @@ public abstract class Play
 		return found;
 	}
 
-	/// <summary>A scene object with its script: built inactive, its fields set, then activated.</summary>
+	/// <summary>
+	/// A scene object with its script: built inactive, its fields set, then activated. Each public
+	/// object or engine component field left unset gets an object of its own, named after the field.
+	/// </summary>
 	protected static T On<T>(string name, Action<T> set = null) where T : Component
 	{
 		T script = Scenes.Inactive(name).AddComponent<T>();
 		if (set != null) set(script);
+		foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public))
+		{
+			bool part = f.FieldType == typeof(GameObject) || f.FieldType.IsSubclassOf(typeof(Component)) && !f.FieldType.IsSubclassOf(typeof(MonoBehaviour));
+			if (!part || f.GetValue(script) != null) continue;
+			GameObject go = Go(f.Name);
+			f.SetValue(script, f.FieldType == typeof(GameObject) ? go : (object)(go.GetComponent(f.FieldType) ?? go.AddComponent(f.FieldType)));
+		}
 		script.gameObject.SetActive(true);
 		return script;
 	}
