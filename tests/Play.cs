@@ -37,23 +37,48 @@ public abstract class Play
 		return found;
 	}
 
-	/// <summary>
-	/// A scene object with its script: built inactive, its fields set, then activated. Each public
-	/// object or engine component field left unset gets an object of its own, named after the field.
-	/// </summary>
+	/// <summary>A scene object with its script: built inactive, its fields set, then activated.</summary>
 	protected static T On<T>(string name, Action<T> set = null) where T : Component
 	{
-		T script = Scenes.Inactive(name).AddComponent<T>();
-		if (set != null) set(script);
-		foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public))
+		return (T)On(typeof(T), name, c => { if (set != null) set((T)c); });
+	}
+
+	protected static Component On(Type type, string name, Action<Component> set)
+	{
+		Component script = Scenes.Inactive(name).AddComponent(type);
+		set(script);
+		Fill(script);
+		script.gameObject.SetActive(true);
+		return script;
+	}
+
+	/// <summary>
+	/// Each public object or engine component field left unset gets an object of its own, named
+	/// after the field, as the scene's panels, buttons and texts would be.
+	/// </summary>
+	protected static void Fill(Component script)
+	{
+		foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
 		{
 			bool part = f.FieldType == typeof(GameObject) || f.FieldType.IsSubclassOf(typeof(Component)) && !f.FieldType.IsSubclassOf(typeof(MonoBehaviour));
 			if (!part || f.GetValue(script) != null) continue;
 			GameObject go = Go(f.Name);
 			f.SetValue(script, f.FieldType == typeof(GameObject) ? go : (object)(go.GetComponent(f.FieldType) ?? go.AddComponent(f.FieldType)));
 		}
-		script.gameObject.SetActive(true);
-		return script;
+	}
+
+	/// <summary>The ad manager and its start-up, with the ad ids that the scene gives it.</summary>
+	protected static void Ads(string interstitialId = "interstitial")
+	{
+		On<AdsManager>("AdsManager");
+		On<AdInitialization>("AdInitialization", a =>
+		{
+			Set(a, "BannerId", "banner");
+			Set(a, "InterstitialId", interstitialId);
+			Set(a, "unityid", "unity");
+			Set(a, "heyzappid", "heyzap");
+		});
+		Host.Frame();
 	}
 
 	/// <summary>Sets a private serialized field, as the scene file would.</summary>
