@@ -243,6 +243,10 @@ namespace UnityEngine
 			eulerAngles = new Vector3(Wrap(e.x + xAngle), Wrap(e.y + yAngle), Wrap(e.z + zAngle));
 		}
 
-		static float Wrap(float angle) { return ((angle % 360f) + 360f) % 360f; }
+		static float Wrap(float angle)
+		{
+			angle %= 360f;
+			return angle < 0f ? angle + 360f : angle;
+		}
 	}
 }
