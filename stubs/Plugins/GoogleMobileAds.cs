@@ -7,18 +7,10 @@ namespace GoogleMobileAds.Api
 {
 	public class AdSize
 	{
-		public static readonly AdSize Banner = new AdSize(320, 50);
-		// Full screen width.
-		public static readonly AdSize SmartBanner = new AdSize(-1, 50);
-
-		public int Width { get; private set; }
-		public int Height { get; private set; }
-
-		public AdSize(int width, int height)
-		{
-			Width = width;
-			Height = height;
-		}
+		// 320x50.
+		public static readonly AdSize Banner = new AdSize();
+		// The screen's width.
+		public static readonly AdSize SmartBanner = new AdSize();
 	}
 
 	public enum AdPosition { Top, Bottom }

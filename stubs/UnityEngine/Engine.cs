@@ -47,10 +47,10 @@ namespace UnityEngine
 			foreach (MonoBehaviour b in Behaviours()) Tick(b, "Update");
 			foreach (MonoBehaviour b in Behaviours()) Tick(b, "FixedUpdate");
 			foreach (Routine r in routines.ToArray())
-				if (!r.stopped && r.frame < frame && clock >= r.resumeAt) Step(r);
+				if (!r.stopped && r.frame < frame && clock >= r.resumeAt && Runs(r.owner)) Step(r);
 			routines.RemoveAll(r => r.stopped);
 			foreach (Invocation i in invokes.ToArray())
-				if (clock >= i.due && invokes.Remove(i) && !i.owner.destroyed) Call(i.owner, i.method);
+				if (clock >= i.due && Runs(i.owner) && invokes.Remove(i)) Call(i.owner, i.method);
 			foreach (MonoBehaviour b in Behaviours()) Tick(b, "OnGUI");
 			foreach (KeyValuePair<Object, double> d in destroys.ToArray())
 				if (clock >= d.Value && destroys.Remove(d)) DestroyNow(d.Key);

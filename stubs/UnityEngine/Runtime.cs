@@ -60,7 +60,7 @@ namespace UnityEngine
 		public static void DeleteAll() { ints.Clear(); }
 	}
 
-	public enum KeyCode { None = 0, Escape = 27 }
+	public enum KeyCode { Escape = 27 }
 
 	// Holds what the host pressed or clicked for the coming frame.
 	public static class Input
