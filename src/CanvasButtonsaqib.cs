@@ -137,6 +137,7 @@ public class CanvasButtonsaqib : MonoBehaviour {
 		scrollViewMaps.active = false;
 		EnglishPanel.active = false;
 		PlayerPrefs.SetInt("Sindh",1);
+		PlayerPrefs.SetInt("english",0);
 		AdsManager.Instance.ShowInterstitial ();
 
 
@@ -147,6 +148,7 @@ public class CanvasButtonsaqib : MonoBehaviour {
 		busshowroom2.active = false;
 		EnglishPanel.active = true;
 		PlayerPrefs.SetInt("english",1);
+		PlayerPrefs.SetInt("Sindh",0);
 		AdsManager.Instance.ShowInterstitial ();
 		
 		

@@ -58,8 +58,8 @@ public class GUIManagerScript : MonoBehaviour {
 		Instance = this;		
 	}
 	/// <summary>
-	/// Statics outlive scene reloads, so health, goalAchived and onetime are reset here on every
-	/// load.
+	/// Statics outlive scene reloads, so health, goalAchived, onetime, showUI and
+	/// gamemanager.gamepaused are reset here on every load.
 	/// </summary>
 	void Start () {
 		print ("gamePlay and hide banners");
@@ -68,6 +68,8 @@ public class GUIManagerScript : MonoBehaviour {
 		flag = true;
 		goalAchived = false;
 		onetime = true;
+		showUI = false;
+		gamemanager.gamepaused = false;
 		AS.enabled = true;
 	}
 	void Update() {

@@ -14,7 +14,6 @@ public class LevelManager : MonoBehaviour {
 	public static bool reachedExitPoint;
 	public static bool allKeysCollected;
 	public static bool isPaused;
-	public bool ok ;
 	public GameObject keyTextGO;
 	public GameObject timeGO;
 	private Text keyText;
@@ -64,7 +63,6 @@ public class LevelManager : MonoBehaviour {
 
 	}
 	void Start () {
-		ok = false;
 		print ("manager");
 		mainCamera.SetActive (true);
 		mapCamera.SetActive (false);
@@ -113,19 +111,17 @@ public class LevelManager : MonoBehaviour {
 			}
 		}
 
-		// Escape is ignored once the finish panel is showing. ok records whether the last Escape
-		// paused the game.
+		// Escape is ignored once the finish panel is showing. It pauses or resumes by isPaused, the
+		// state that the pause and resume buttons also keep.
 		if(Input.GetKeyDown (KeyCode.Escape) && !levelFinishedGUI.active)
 		{
-			if(!ok)
+			if(!isPaused)
 			{
 				print ("escap pause");
-				ok = true;
 				pauseGame();
 			}
-			else if(ok)
+			else
 			{
-				ok = false;
 				resumeGame();
 			}
 		}

@@ -71,7 +71,7 @@ public class SoundONOFF : MonoBehaviour {
 			i--;
 			change = true;
 		}
-		source.Stop ();
+		StopAllCoroutines ();
 	}
 
 	IEnumerator PlayeNext( float time){

@@ -35,7 +35,7 @@ public class AdTests : Play
 		Assert.Equal(2, InterstitialAd.Shown);
 		buttons.ShowHeyzapp();
 		buttons.ShowHeyzapp();
-		Assert.Equal(1, HZInterstitialAd.Shown);
+		Assert.Equal(2, HZInterstitialAd.Shown);
 		buttons.ShowUnityadd();
 		Assert.Equal(1, Advertisement.Shown);
 
@@ -77,7 +77,6 @@ public class AdTests : Play
 		Advertisement.Initialize("");
 		AdsManager.InterstitialId = "interstitial";
 		ads.RequestInterstitial();
-		HZInterstitialAd.Fetch();
 		ads.ShowUnityaddAndHeyzapp();
 		Assert.Equal(2, HZInterstitialAd.Shown);
 		ads.ShowUnityaddAndAdmob();

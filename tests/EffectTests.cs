@@ -23,10 +23,11 @@ public class EffectTests : Play
 		text3DScript text = On<text3DScript>("Text3D");
 		Host.Frame();
 		Assert.Equal(0.09f, car.transform.eulerAngles.y);
-		Assert.Equal(360f / 64, key.transform.eulerAngles.y);
 		Assert.False(key.keyFound.isPlaying);
 		Assert.Equal(280f, wheel.eulerAngles.x);
 		Assert.Equal(0.5f, text.transform.position.y);
+		Host.Frame();
+		Assert.Equal(0.02f * 360f, key.transform.eulerAngles.y);
 		Host.Seconds(4.9f);
 		Assert.True(text);
 		Host.Seconds(0.2f);

@@ -93,6 +93,13 @@ public class LevelTests : Play
 		Assert.False(Scenes.Manager.pauseGUI.activeSelf);
 		Assert.True(Scenes.Manager.joystick.activeSelf);
 		Assert.Equal(1f, Time.timeScale);
+		Host.Press(KeyCode.Escape);
+		Host.Frame();
+		Scenes.Manager.resumeGame();
+		Host.Press(KeyCode.Escape);
+		Host.Frame();
+		Assert.True(Scenes.Manager.pauseGUI.activeSelf);
+		Scenes.Manager.resumeGame();
 
 		Scenes.Manager.levelFinished();
 		Host.Press(KeyCode.Escape);

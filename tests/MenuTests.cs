@@ -200,6 +200,7 @@ public class MenuTests : Play
 
 		menu.englishpnl();
 		Assert.Equal(1, PlayerPrefs.GetInt("english"));
+		Assert.Equal(0, PlayerPrefs.GetInt("Sindh"));
 		Assert.True(menu.EnglishPanel.gameObject.activeSelf);
 		menu.playeng();
 		Assert.True(menu.busshowroom2.gameObject.activeSelf);
@@ -220,6 +221,9 @@ public class MenuTests : Play
 		menu.ExitNo2();
 		Assert.False(menu.ExitPanel2.activeSelf);
 		Assert.Equal(11, InterstitialAd.Shown);
+		menu.backbtn();
+		menu.Sindhpnl();
+		Assert.Equal(0, PlayerPrefs.GetInt("english"));
 		menu.ExitYes2();
 		Assert.True(Host.HasQuit);
 	}

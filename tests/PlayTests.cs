@@ -115,14 +115,22 @@ public class PlayTests : Play
 		Go("particlePoint").transform.parent = car.transform;
 		CoinsRotate spinning = On<CoinsRotate>("Coin", c => c.transform.position = new Vector3(0, 0, 50));
 		CoinsMagnet pulled = On<CoinsMagnet>("Coin", c => c.transform.position = new Vector3(0, 0, 50));
-		Host.Frame();
+		Host.Frames(2);
 		Assert.Equal(6.5f, spinning.transform.eulerAngles.y);
 		Assert.Equal(50f, spinning.transform.position.z);
 		Assert.Equal(50f, pulled.transform.position.z);
+		Time.timeScale = 0f;
+		Host.Frames(10);
+		Assert.Equal(6.5f, spinning.transform.eulerAngles.y);
+
+		// Two frames of 1/64 s, two fixed steps of 0.02 s: the spinning coin closes 3 units a step
+		// on the moved car's particlePoint, the other 1 unit a frame on the car.
+		Time.timeScale = 1f;
+		car.transform.position = new Vector3(0, 0, 60);
 		powerUpsTrigger.magnet = true;
-		Host.Frame();
-		Assert.Equal(47f, spinning.transform.position.z);
-		Assert.Equal(49f, pulled.transform.position.z);
+		Host.Frames(2);
+		Assert.Equal(56f, spinning.transform.position.z);
+		Assert.Equal(52f, pulled.transform.position.z);
 	}
 
 	[Fact]
@@ -184,13 +192,19 @@ public class PlayTests : Play
 
 		Host.StartScene(2);
 		gui = Bus().GetComponent<GUIManagerScript>();
-		Time.timeScale = 0f;
+		Host.Frame();
+		Assert.False(gamemanager.gamepaused);
+		Host.Press(KeyCode.Escape);
 		Host.Frame();
 		Host.Click(150, 580);
 		Host.Frame();
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Equal("Level1", Application.loadedLevelName);
 		Assert.False(gui);
+		gui = Bus().GetComponent<GUIManagerScript>();
+		Host.Frame();
+		Assert.False(gamemanager.gamepaused);
+		Assert.True(gui.AS.enabled);
 	}
 
 	[Fact]
@@ -224,6 +238,10 @@ public class PlayTests : Play
 		Host.Click(180, 530);
 		Host.Frame();
 		Assert.False(gui);
+		Assert.Equal(1f, AudioListener.volume);
+		Bus();
+		Host.Frame();
+		Assert.False(GUIManagerScript.showUI);
 		Assert.Equal(1f, AudioListener.volume);
 	}
 

@@ -138,8 +138,11 @@ public class SoundTests : Play
 		player.Next();
 		Host.Frame();
 		Assert.Same(clips[2], source.lastOneShot);
+		Host.Seconds(0.5f);
 		player.Previous();
 		Host.Frame();
+		Assert.Same(clips[1], source.lastOneShot);
+		Host.Seconds(0.75f);
 		Assert.Same(clips[1], source.lastOneShot);
 
 		player.OffSound();

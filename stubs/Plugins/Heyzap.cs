@@ -1,5 +1,6 @@
 // Stand-in for the Heyzap ads plug-in: no network and no ads on screen. An interstitial shows only
-// once the SDK is started and one is fetched, and a show uses it up; the shows can be read back.
+// once the SDK is started and one is fetched; a started SDK fetches the next one after each show.
+// The shows can be read back.
 namespace Heyzap
 {
 	public static class HeyzapAds
@@ -21,7 +22,7 @@ namespace Heyzap
 		public static void Show()
 		{
 			if (!fetched) return;
-			fetched = false;
+			fetched = HeyzapAds.started;
 			Shown++;
 		}
 	}

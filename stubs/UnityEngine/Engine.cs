@@ -37,6 +37,9 @@ namespace UnityEngine
 		internal static double clock;
 		internal static double levelStart;
 		static int frame;
+		// Unity's default fixed step, in scaled time, and the steps taken so far.
+		const float FixedStep = 0.02f;
+		static long fixedSteps;
 
 		internal static void Frame(float length)
 		{
@@ -45,7 +48,12 @@ namespace UnityEngine
 			clock += Time.deltaTime;
 			foreach (MonoBehaviour b in Behaviours()) Tick(b, null);
 			foreach (MonoBehaviour b in Behaviours()) Tick(b, "Update");
-			foreach (MonoBehaviour b in Behaviours()) Tick(b, "FixedUpdate");
+			// FixedUpdate once for each fixed step of scaled time that has passed, with deltaTime the
+			// step, so none while timeScale is 0.
+			float frameDelta = Time.deltaTime;
+			for (Time.deltaTime = FixedStep; (fixedSteps + 1) * (double)FixedStep <= clock; fixedSteps++)
+				foreach (MonoBehaviour b in Behaviours()) Tick(b, "FixedUpdate");
+			Time.deltaTime = frameDelta;
 			foreach (Routine r in routines.ToArray())
 				if (!r.stopped && r.frame < frame && clock >= r.resumeAt && Runs(r.owner)) Step(r);
 			routines.RemoveAll(r => r.stopped);
@@ -236,6 +244,7 @@ namespace UnityEngine
 			pendingScene = null;
 			clock = levelStart = 0;
 			frame = 0;
+			fixedSteps = 0;
 		}
 	}
 }

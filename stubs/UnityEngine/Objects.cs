@@ -203,8 +203,19 @@ namespace UnityEngine
 	{
 		readonly List<Transform> children = new List<Transform>();
 		Transform parentTransform;
+		Vector3 worldPosition;
 
-		public Vector3 position { get; set; }
+		// The world position. Children move with it, keeping their place relative to this one.
+		public Vector3 position
+		{
+			get { return worldPosition; }
+			set
+			{
+				Vector3 by = value - worldPosition;
+				worldPosition = value;
+				foreach (Transform child in children) child.position += by;
+			}
+		}
 		public Vector3 eulerAngles { get; set; }
 		public Quaternion rotation { get { return Quaternion.Euler(eulerAngles.x, eulerAngles.y, eulerAngles.z); } set { eulerAngles = value.eulerAngles; } }
 
