@@ -70,8 +70,8 @@ public class SoundONOFF : MonoBehaviour {
 		if (i > 0) {
 			i--;
 			change = true;
+			StopAllCoroutines ();
 		}
-		StopAllCoroutines ();
 	}
 
 	IEnumerator PlayeNext( float time){

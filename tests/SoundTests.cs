@@ -133,6 +133,7 @@ public class SoundTests : Play
 		Host.Frame();
 		Assert.False(cameraMusic.enabled);
 		Assert.Same(clips[0], source.lastOneShot);
+		player.Previous();
 		Host.Seconds(1.1f);
 		Assert.Same(clips[1], source.lastOneShot);
 		player.Next();
