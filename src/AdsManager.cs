@@ -69,6 +69,7 @@ public class AdsManager : MonoBehaviour
         string adUnitId = "unexpected_platform";
 #endif
 
+        if (bannerView != null) { bannerView.Destroy(); }
         // Create a 320x50 banner at the top of the screen.
         bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Top);
 
@@ -95,6 +96,7 @@ public class AdsManager : MonoBehaviour
 		string adUnitId = "unexpected_platform";
 #endif
 
+        if (bannerView != null) { bannerView.Destroy(); }
         // Create a 320x50 banner at the bottom of the screen.
         bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Bottom);
 
@@ -120,6 +122,7 @@ public class AdsManager : MonoBehaviour
         string adUnitId = "unexpected_platform";
 #endif
 
+        if (bannerView != null) { bannerView.Destroy(); }
         // Create a smart banner at the top of the screen.
         bannerView = new BannerView(adUnitId, AdSize.SmartBanner, AdPosition.Top);
 
@@ -146,6 +149,7 @@ public class AdsManager : MonoBehaviour
 		string adUnitId = "unexpected_platform";
 #endif
 
+        if (bannerView != null) { bannerView.Destroy(); }
         // Create a smart banner at the bottom of the screen.
         bannerView = new BannerView(adUnitId, AdSize.SmartBanner, AdPosition.Bottom);
 
@@ -200,7 +204,9 @@ public class AdsManager : MonoBehaviour
 
     public void HideBannner()
     {
+        if (bannerView == null) { return; }
         bannerView.Hide();
+        bannerView.Destroy();
         bannerView = null;
 
     }
@@ -216,6 +222,7 @@ public class AdsManager : MonoBehaviour
 #else
 		string adUnitId = "unexpected_platform";
 #endif
+        if (interstitial != null) { interstitial.Destroy(); }
         // Initialize an InterstitialAd.
         interstitial = new InterstitialAd(adUnitId);
 
@@ -236,6 +243,7 @@ public class AdsManager : MonoBehaviour
 
         string adUnitId = id;
 
+        if (interstitial != null) { interstitial.Destroy(); }
         // Initialize an InterstitialAd.
         interstitial = new InterstitialAd(adUnitId);
 
@@ -361,7 +369,7 @@ public class AdsManager : MonoBehaviour
 
     public void ShowUnityaddAndAdmob()
     {
-        if (Advertisement.IsReady())
+        if (Advertisement.IsReady(zoneId))
         {
             ShowOptions options = new ShowOptions();
             options.resultCallback = HandleShowResult;

@@ -59,10 +59,10 @@ public class AudioScript : MonoBehaviour
 			
 		// The required source only gives the clip length for the wait; the sound comes from
 		// _sources.
-		audio.clip=songs[num];
+		GetComponent<AudioSource>().clip=songs[num];
 		_sources[num].Play();
 		 _sources[num].volume = 0.5f;
-		yield return new WaitForSeconds(audio.clip.length);
+		yield return new WaitForSeconds(GetComponent<AudioSource>().clip.length);
 		num++;
 		}
 		

@@ -53,7 +53,7 @@ public class BusShowroom2 : MonoBehaviour {
             else {
                 lvlLock.SetActive(true);
             }
-            if (index == 2) {
+            if (index == 4) {
                 left.SetActive(true);
                 right.SetActive(false);
             }
@@ -81,7 +81,7 @@ public class BusShowroom2 : MonoBehaviour {
         int lvllocked = PlayerPrefs.GetInt("Progress");
         if (index > 0) {
             index = index - 1;
-            if (index > lvllocked) {
+            if (index > 0 && index >= lvllocked) {
                 lvlLock.SetActive(true);
             }
             else {
@@ -120,39 +120,39 @@ public class BusShowroom2 : MonoBehaviour {
             txt.text = "Loading....";
             if (index == 0)
             {
-                // Starting a level saves index + 1 as Progress; starting index 2 stores 3, which
-                // opens indices 0 to 2 on the next visit.
-                PlayerPrefs.SetInt("Progress", 0 + 1);
+                // Starting a level raises Progress to index + 1 and never lowers it, so replaying
+                // index 0 keeps the later levels open.
+                PlayerPrefs.SetInt("Progress", Mathf.Max(0 + 1, PlayerPrefs.GetInt("Progress")));
                 Debug.Log(index + 1 + " level is Loading");
                 Application.LoadLevel("Scene1");
             }
             if (index == 1)
             {
-                PlayerPrefs.SetInt("Progress", 1 + 1);
+                PlayerPrefs.SetInt("Progress", Mathf.Max(1 + 1, PlayerPrefs.GetInt("Progress")));
                 Debug.Log(index + 1 + " level is Loading");
                 Application.LoadLevel("Scene2");
             }
             if (index == 2)
             {
-                PlayerPrefs.SetInt("Progress", 2 + 1);
+                PlayerPrefs.SetInt("Progress", Mathf.Max(2 + 1, PlayerPrefs.GetInt("Progress")));
                 Debug.Log(index + 1 + " level is Loading");
                 Application.LoadLevel("Scene3");
             }
             if (index == 3)
             {
-                PlayerPrefs.SetInt("Progress", 3 + 1);
+                PlayerPrefs.SetInt("Progress", Mathf.Max(3 + 1, PlayerPrefs.GetInt("Progress")));
                 Debug.Log(index + 1 + " level is Loading");
                 Application.LoadLevel("Scene4");
             }
             if (index == 4)
             {
-                PlayerPrefs.SetInt("Progress", 4 + 1);
+                PlayerPrefs.SetInt("Progress", Mathf.Max(4 + 1, PlayerPrefs.GetInt("Progress")));
                 Debug.Log(index + 1 + " level is Loading");
                 Application.LoadLevel("Scene5");
             }
             if (index == 5)
             {
-                PlayerPrefs.SetInt("Progress", 5 + 1);
+                PlayerPrefs.SetInt("Progress", Mathf.Max(5 + 1, PlayerPrefs.GetInt("Progress")));
                 Debug.Log(index + 1 + " level is Loading");
                 Application.LoadLevel("Scene7");
             }

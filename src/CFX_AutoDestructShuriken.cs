@@ -17,7 +17,7 @@ public class CFX_AutoDestructShuriken : MonoBehaviour
 		{
 			// Checked every half second; IsAlive(true) also counts child particle systems.
 			yield return new WaitForSeconds(0.5f);
-			if(!particleSystem.IsAlive(true))
+			if(!GetComponent<ParticleSystem>().IsAlive(true))
 			{
 				if(OnlyDeactivate)
 				{

@@ -69,7 +69,7 @@ public class MainMenu : MonoBehaviour {
 		// Update is called once per frame
 	void Update() {
 		// Escape toggles the exit prompt. Opening it hides all the other buttons. Closing it
-		// brings back only the sound-on button.
+		// brings back the sound button that matches the music.
 		if (Input.GetKeyDown (KeyCode.Escape)) 
 			{
 				if (!exitPromptGUI.active)
@@ -89,7 +89,8 @@ public class MainMenu : MonoBehaviour {
 					play.active = true;
 					more.active = true;
 					share.active = true;
-					soundONButton.SetActive(true);
+					soundONButton.SetActive(audioSource.isPlaying);
+					soundOFFButton.SetActive(!audioSource.isPlaying);
 					
 				}
 			}
@@ -106,6 +107,7 @@ public class MainMenu : MonoBehaviour {
 		play.active = true;
 		more.active = true;
 		share.active = true;
-		soundONButton.SetActive(true);
+		soundONButton.SetActive(audioSource.isPlaying);
+		soundOFFButton.SetActive(!audioSource.isPlaying);
 		}
 }

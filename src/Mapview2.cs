@@ -91,7 +91,7 @@ public class MapView2 : MonoBehaviour {
             // Index never goes below 0, the first map.
             if(index >0) {
                 index -= 1;
-                if (index > progressCurrent) {
+                if (index > 0 && index >= progressCurrent) {
                     lvlLock.SetActive(true);
                 } 
                 else {
@@ -119,35 +119,35 @@ public class MapView2 : MonoBehaviour {
         if (!lvlLock.activeInHierarchy) {
             txt.text = "Loading....";
 
-            // Saved progress is overwritten with index + 1 before the scene loads. For example,
-            // starting map index 2 stores 3.
+            // Saved progress is raised to index + 1 before the scene loads, never lowered. For
+            // example, starting map index 0 on a fresh save stores 1.
             if (index == 0) {
-                PlayerPrefs.SetInt("Progress", 1);
+                PlayerPrefs.SetInt("Progress", Mathf.Max(1, PlayerPrefs.GetInt("Progress")));
                 Debug.Log(index + 1 + " level is Loading");
                 Application.LoadLevel("Scene1");
             }
             if (index == 1) {
-                PlayerPrefs.SetInt("Progress", 2);
+                PlayerPrefs.SetInt("Progress", Mathf.Max(2, PlayerPrefs.GetInt("Progress")));
                 Debug.Log(index + 1 + " level is Loading");
                 Application.LoadLevel("Scene2");
             }
             if (index == 2) {
-                PlayerPrefs.SetInt("Progress", 3);
+                PlayerPrefs.SetInt("Progress", Mathf.Max(3, PlayerPrefs.GetInt("Progress")));
                 Debug.Log(index + 1 + " level is Loading");
                 Application.LoadLevel("Scene3");
             }
             if (index == 3) {
-                PlayerPrefs.SetInt("Progress", 4);
+                PlayerPrefs.SetInt("Progress", Mathf.Max(4, PlayerPrefs.GetInt("Progress")));
                 Debug.Log(index + 1 + " level is Loading");
                 Application.LoadLevel("Scene4");
             }
             if (index == 4) {
-                PlayerPrefs.SetInt("Progress", 5);
+                PlayerPrefs.SetInt("Progress", Mathf.Max(5, PlayerPrefs.GetInt("Progress")));
                 Debug.Log(index + 1 + " level is Loading");
                 Application.LoadLevel("Scene5");
             }
             if (index == 5) {
-                PlayerPrefs.SetInt("Progress", 6);
+                PlayerPrefs.SetInt("Progress", Mathf.Max(6, PlayerPrefs.GetInt("Progress")));
                 Debug.Log(index + 1 + " level is Loading");
                 Application.LoadLevel("Scene7");
             }

@@ -87,9 +87,9 @@ public class Store : MonoBehaviour {
 		int getCheck = PlayerPrefs.GetInt ("Progress");
 		if (index > 0) {
 			index--;
-			// Moving left locks only above Progress. For example, with Progress 2, index 2 shows
-			// as open.
-			if (index > getCheck) {
+			// Moving left locks from Progress on, as moving right does, but index 0 stays open. For
+			// example, with Progress 2, index 2 shows the lock.
+			if (index > 0 && index >= getCheck) {
 				lvlLock.SetActive (true);
 			} else {
 				lvlLock.SetActive (false);
@@ -117,21 +117,21 @@ public class Store : MonoBehaviour {
 		if (!lvlLock.activeInHierarchy) {
 			txt.text = "Loading....";
 
-			// Only indexes 0 to 2 load a scene. Each one stores Progress as index+1, so index 1
-			// stores 2 and loads Scene2.
+			// Only indexes 0 to 2 load a scene. Each one raises Progress to index+1 when it is
+			// lower, so index 1 stores at least 2 and loads Scene2.
 			if(index == 0){
-				PlayerPrefs.SetInt("Progress", 1);
+				PlayerPrefs.SetInt("Progress", Mathf.Max(1, PlayerPrefs.GetInt("Progress")));
 				Debug.Log(index+1 +" level is Loading");
 				Application.LoadLevel("Scene1");
 
 			}
 			if(index == 1){
-				PlayerPrefs.SetInt("Progress", 2);
+				PlayerPrefs.SetInt("Progress", Mathf.Max(2, PlayerPrefs.GetInt("Progress")));
 				Debug.Log(index+1 +" level is Loading");
 				Application.LoadLevel("Scene2");
 			}
 			if(index == 2){
-				PlayerPrefs.SetInt("Progress", 3);
+				PlayerPrefs.SetInt("Progress", Mathf.Max(3, PlayerPrefs.GetInt("Progress")));
 				Debug.Log(index+1 +" level is Loading");
 				Application.LoadLevel("Scene3");
 			}

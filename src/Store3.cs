@@ -105,7 +105,7 @@ public class Store3 : MonoBehaviour
 		if(index>0)
 		{
 			index--;
-			if(index>pro)
+			if(index>0 && index>=pro)
 			{
 				lvlLock.SetActive(true);
 			}
@@ -149,37 +149,37 @@ public class Store3 : MonoBehaviour
 
 			if(index == 0)
 			{
-				PlayerPrefs.SetInt("Progress" , 1);
+				PlayerPrefs.SetInt("Progress" , Mathf.Max(1, PlayerPrefs.GetInt("Progress")));
 				Debug.Log(index+1 +" level is Loading");
 				Application.LoadLevel("Scene1");
 			}
 			if(index == 1)
 			{
-				PlayerPrefs.SetInt("Progress" , 2);
+				PlayerPrefs.SetInt("Progress" , Mathf.Max(2, PlayerPrefs.GetInt("Progress")));
 				Debug.Log(index+1 +" level is Loading");
 				Application.LoadLevel("Scene2");
 			}
 			if(index == 2)
 			{
-				PlayerPrefs.SetInt("Progress" , 3);
+				PlayerPrefs.SetInt("Progress" , Mathf.Max(3, PlayerPrefs.GetInt("Progress")));
 				Debug.Log(index+1 +" level is Loading");
 				Application.LoadLevel("Scene3");
 			}
 			if(index == 3)
 			{
-				PlayerPrefs.SetInt("Progress" , 4);
+				PlayerPrefs.SetInt("Progress" , Mathf.Max(4, PlayerPrefs.GetInt("Progress")));
 				Debug.Log(index+1 +" level is Loading");
 				Application.LoadLevel("Scene4");
 			}
 			if(index == 4)
 			{
-				PlayerPrefs.SetInt("Progress" , 5);
+				PlayerPrefs.SetInt("Progress" , Mathf.Max(5, PlayerPrefs.GetInt("Progress")));
 				Debug.Log(index+1 +" level is Loading");
 				Application.LoadLevel("Scene5");
 			}
 			if(index == 5)
 			{
-				PlayerPrefs.SetInt("Progress" , 6);
+				PlayerPrefs.SetInt("Progress" , Mathf.Max(6, PlayerPrefs.GetInt("Progress")));
 				Debug.Log(index+1 +" level is Loading");
 				Application.LoadLevel("Scene7");
 			}

@@ -81,7 +81,7 @@ public class Mapview : MonoBehaviour
 		int progressCurrent = PlayerPrefs.GetInt ("Progress");
 		if (index > 0) {
 			index -= 1;
-			if(index > progressCurrent){
+			if(index > 0 && index >= progressCurrent){
 				lvlLock.SetActive (true);
 			}else{
 				lvlLock.SetActive (false);
@@ -108,35 +108,35 @@ public class Mapview : MonoBehaviour
 		if (!lvlLock.activeInHierarchy) {
 			txt.text = "Loading....";
 			
-			// Stores index + 1 as progress before loading the scene. For example, index 1 stores
-			// 2.
+			// Raises progress to index + 1 before loading the scene, never lowers it. For example,
+			// index 0 on a fresh save stores 1.
 			if(index==0){
-				PlayerPrefs.SetInt("Progress",1);
+				PlayerPrefs.SetInt("Progress",Mathf.Max(1, PlayerPrefs.GetInt("Progress")));
 				Debug.Log (index+1+" level is Loading");
 				Application.LoadLevel ("Scene1");
 			}
 			if(index==1){
-				PlayerPrefs.SetInt("Progress",2);
+				PlayerPrefs.SetInt("Progress",Mathf.Max(2, PlayerPrefs.GetInt("Progress")));
 				Debug.Log (index+1+" level is Loading");
 				Application.LoadLevel ("Scene2");
 			}
 			if(index==2){
-				PlayerPrefs.SetInt("Progress",3);
+				PlayerPrefs.SetInt("Progress",Mathf.Max(3, PlayerPrefs.GetInt("Progress")));
 				Debug.Log (index+1+" level is Loading");
 				Application.LoadLevel ("Scene3");
 			}
 			if(index==3){
-				PlayerPrefs.SetInt("Progress",4);
+				PlayerPrefs.SetInt("Progress",Mathf.Max(4, PlayerPrefs.GetInt("Progress")));
 				Debug.Log (index+1+" level is Loading");
 				Application.LoadLevel ("Scene4");
 			}
 			if(index==4){
-				PlayerPrefs.SetInt("Progress",5);
+				PlayerPrefs.SetInt("Progress",Mathf.Max(5, PlayerPrefs.GetInt("Progress")));
 				Debug.Log (index+1+" level is Loading");
 				Application.LoadLevel ("Scene5");
 			}
 			if(index==5){
-				PlayerPrefs.SetInt("Progress",6);
+				PlayerPrefs.SetInt("Progress",Mathf.Max(6, PlayerPrefs.GetInt("Progress")));
 				Debug.Log (index+1+" level is Loading");
 				Application.LoadLevel ("Scene7");
 			}

@@ -114,7 +114,7 @@ public class powerUpsTrigger : MonoBehaviour {
 				magnetFx.active = true;
 				magnet =true;
 				StopCoroutine("MagnetRoutine");
-				StartCoroutine(MagnetRoutine(5));
+				StartCoroutine("MagnetRoutine", 5);
 			}
 			if (other.name.Contains ("shield")) {
 				Transform shielded = (Transform)Instantiate (shieldCollide, particlePoint.position, other.transform.rotation);
@@ -124,7 +124,7 @@ public class powerUpsTrigger : MonoBehaviour {
 				shield =true;
 				HealthBar.Health = 100;
 				StopCoroutine("ShieldRoutine");
-				StartCoroutine(ShieldRoutine(1));
+				StartCoroutine("ShieldRoutine", 1);
 				HealthBar.Health = 100;
 			}
 			if(other.name.Contains("money")){

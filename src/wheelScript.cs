@@ -12,7 +12,7 @@ public class wheelScript : MonoBehaviour {
 		foreach (Transform wheel in wheels) {
 			// The spin per frame scales with the parent's speed. At 2 units/s each wheel turns
 			// 1000 degrees about x.
-			wheel.transform.Rotate (transform.parent.rigidbody.velocity.magnitude*500 ,0, 0);
+			wheel.transform.Rotate (transform.parent.GetComponent<Rigidbody>().velocity.magnitude*500 ,0, 0);
 		}
 	}
 }

@@ -102,6 +102,8 @@ public class AdTests : Play
 		Assert.Same(first, AdsManager.Instance);
 
 		Host.StartScene(1);
+		Ads();
+		Assert.Equal(1, BannerView.Alive);
 		On<ShowAds>("Buttons").Splash();
 		Host.Frame();
 		Assert.Equal(0, Application.loadedLevel);

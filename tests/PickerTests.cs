@@ -77,19 +77,19 @@ public class PickerTests : Play
 		Assert.Equal(1, Application.loadedLevel);
 	}
 
+	// The last page is the one that hides the right arrow.
 	[Theory]
-	[InlineData(typeof(Store))]
-	[InlineData(typeof(Store1))]
-	[InlineData(typeof(Store2))]
-	[InlineData(typeof(Store3))]
-	[InlineData(typeof(Mapview))]
-	[InlineData(typeof(MapView2))]
-	[InlineData(typeof(mapview222))]
-	[InlineData(typeof(BusShowroom2))]
-	[InlineData(typeof(Levels))]
-	public void APickerPagesAndStartsOnlyAnOpenPage(Type pickerType)
+	[InlineData(typeof(Store), 2)]
+	[InlineData(typeof(Store1), 2)]
+	[InlineData(typeof(Store2), 4)]
+	[InlineData(typeof(Store3), 4)]
+	[InlineData(typeof(Mapview), 2)]
+	[InlineData(typeof(MapView2), 4)]
+	[InlineData(typeof(mapview222), 4)]
+	[InlineData(typeof(BusShowroom2), 4)]
+	[InlineData(typeof(Levels), 5)]
+	public void APickerPagesAndStartsOnlyAnOpenPage(Type pickerType, int lastPage)
 	{
-		PlayerPrefs.SetInt("Progress", 2);
 		GameObject[] images = { Go("Page0"), Go("Page1"), Go("Page2") };
 		Component picker = On(pickerType, "Picker", p => pickerType.GetField("Images").SetValue(p, images));
 		Func<string, GameObject> part = field => (GameObject)pickerType.GetField(field).GetValue(picker);
@@ -103,8 +103,6 @@ public class PickerTests : Play
 		Host.Frame();
 		Assert.True(images[1].activeSelf);
 		Assert.True(part("left").activeSelf);
-		Assert.False(part("lvlLock").activeSelf);
-		press("StoreNext");
 		Assert.True(part("lvlLock").activeSelf);
 		press("MissionStart");
 		Host.Frame();
@@ -121,11 +119,24 @@ public class PickerTests : Play
 			press("NotEnoughCoins2");
 			Assert.True(part("NOCOINS").activeSelf);
 		}
+		// The first page stays open on a fresh save; a page at Progress stays locked going back.
+		press("StorePrvious");
+		Assert.False(part("lvlLock").activeSelf);
+		PlayerPrefs.SetInt("Progress", 1);
+		press("StoreNext");
+		press("StoreNext");
+		Assert.Equal(lastPage > 2, part("right").activeSelf);
+		press("StorePrvious");
+		Assert.True(part("lvlLock").activeSelf);
+
+		// Starting an earlier level keeps the higher Progress.
+		PlayerPrefs.SetInt("Progress", 3);
+		press("StoreNext");
 		press("StorePrvious");
 		Assert.False(part("lvlLock").activeSelf);
 		press("MissionStart");
 		Host.Frame();
 		Assert.Equal("Scene2", Application.loadedLevelName);
-		Assert.Equal(2, PlayerPrefs.GetInt("Progress"));
+		Assert.Equal(3, PlayerPrefs.GetInt("Progress"));
 	}
 }

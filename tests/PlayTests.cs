@@ -78,6 +78,12 @@ public class PlayTests : Play
 		Assert.True(bus.EngineAudio.isPlaying);
 		Assert.False(powerUpsTrigger.magnet);
 		Assert.False(bus.magnetFx.gameObject.activeSelf);
+		// A second magnet restarts the 5 s.
+		bus.SendMessage("OnTriggerEnter", Pickup("magnet").GetComponent<Collider>());
+		Host.Seconds(3f);
+		bus.SendMessage("OnTriggerEnter", Pickup("magnet").GetComponent<Collider>());
+		Host.Seconds(3f);
+		Assert.True(powerUpsTrigger.magnet);
 
 		bus.SendMessage("OnTriggerEnter", Pickup("money").GetComponent<Collider>());
 		Assert.Equal("CoinSound", bus.GetComponent<AudioSource>().lastOneShot.name);

@@ -49,8 +49,9 @@ namespace GoogleMobileAds.Api
 
 	public class BannerView
 	{
-		// The banner on screen, if any.
+		// The banner on screen, if any, and how many banners are made and not destroyed.
 		public static BannerView OnScreen;
+		public static int Alive;
 
 		readonly string adUnitId;
 		bool loaded;
@@ -68,6 +69,7 @@ namespace GoogleMobileAds.Api
 			this.adUnitId = adUnitId;
 			Size = adSize;
 			Position = position;
+			Alive++;
 		}
 
 		// A loaded banner is on screen until Hide.
@@ -91,6 +93,12 @@ namespace GoogleMobileAds.Api
 		public void Hide()
 		{
 			if (OnScreen == this) OnScreen = null;
+		}
+
+		public void Destroy()
+		{
+			Hide();
+			Alive--;
 		}
 	}
 
@@ -132,6 +140,8 @@ namespace GoogleMobileAds.Api
 			if (OnAdOpening != null) OnAdOpening(this, EventArgs.Empty);
 			if (OnAdClosed != null) OnAdClosed(this, EventArgs.Empty);
 		}
+
+		public void Destroy() { loaded = false; }
 	}
 
 	public class RewardBasedVideoAd

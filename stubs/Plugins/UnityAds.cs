@@ -23,6 +23,9 @@ namespace UnityEngine.Advertisements
 
 		public static bool IsReady() { return !string.IsNullOrEmpty(gameId); }
 
+		// Every placement is ready once the ads are.
+		public static bool IsReady(string placementId) { return IsReady(); }
+
 		public static void Show() { Show(null, null); }
 
 		// The player watches the ad to its end.

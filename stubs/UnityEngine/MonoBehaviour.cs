@@ -18,6 +18,12 @@ namespace UnityEngine
 			return Engine.StartRoutine(this, (IEnumerator)m.Invoke(this, null), methodName);
 		}
 
+		public Coroutine StartCoroutine(string methodName, object value)
+		{
+			MethodInfo m = Engine.FindMethod(GetType(), methodName, 1);
+			return Engine.StartRoutine(this, (IEnumerator)m.Invoke(this, new[] { value }), methodName);
+		}
+
 		// Stops only the coroutines started by this method name, as in Unity.
 		public void StopCoroutine(string methodName) { Engine.StopRoutines(this, methodName); }
 		public void StopAllCoroutines() { Engine.StopRoutines(this, null); }

@@ -61,6 +61,11 @@ namespace UnityEngine
 		public Color32(byte r, byte g, byte b, byte a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 	}
 
+	public static class Mathf
+	{
+		public static int Max(int a, int b) { return Math.Max(a, b); }
+	}
+
 	public static class Random
 	{
 		static readonly System.Random generator = new System.Random();
