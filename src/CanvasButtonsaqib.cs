@@ -112,7 +112,7 @@ public class CanvasButtonsaqib : MonoBehaviour {
 	
 	void  Update () {
 
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		Text1.text = PlayerPrefs.GetInt("TotalCoins").ToString();
 		Text2.text = PlayerPrefs.GetInt("TotalCoins").ToString();
 		

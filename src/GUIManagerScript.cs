@@ -74,7 +74,7 @@ public class GUIManagerScript : MonoBehaviour {
 	}
 	void Update() {
 		// Control screen sleep time
-		Screen.sleepTimeout = (int) SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		
 		// Font sizes follow screen height. On a 1080-pixel screen 0.035 gives 37 (37.8 truncated)
 		// and 0.0375 gives 40.
