@@ -62,9 +62,6 @@ public class BusShowroom2 : MonoBehaviour {
                 right.SetActive(true);
             }
         }
-        else {
-            index = index;
-        }
     }
 
     public void NotEnoughCoins() {
@@ -95,11 +92,6 @@ public class BusShowroom2 : MonoBehaviour {
                 left.SetActive(true);
                 right.SetActive(true);
             }
-        }
-        else {
-
-            
-            index = index;
         }
 
     }

@@ -68,8 +68,6 @@ public class Store : MonoBehaviour {
 				right.SetActive(true);
 			}
 			
-		} else {
-			index = index;
 		}
 	}
 
@@ -104,8 +102,6 @@ public class Store : MonoBehaviour {
 				left.SetActive(true);
 				right.SetActive(true);
 			}
-		} else {
-			index = index;
 		}
 	}
 
