@@ -43,11 +43,11 @@ public class BusShowroom2 : MonoBehaviour {
         NECOINS.SetActive(false);
         // A level is open only while index < Progress; with Progress 3, indices 0 to 2 are open
         // and 3 and 4 show the lock.
-        int ulockLvl = PlayerPrefs.GetInt("Progress");
+        int progressCurrent = PlayerPrefs.GetInt("Progress");
         // Forward movement stops at index 4; past that, pressing the button does nothing.
         if (index < 4) {
             index = index + 1;
-            if (index < ulockLvl) {
+            if (index < progressCurrent) {
                 lvlLock.SetActive(false);
             }
             else {
@@ -75,10 +75,10 @@ public class BusShowroom2 : MonoBehaviour {
         txt.text = string.Empty;
         NECOINS.SetActive(false);
 
-        int lvllocked = PlayerPrefs.GetInt("Progress");
+        int progressCurrent = PlayerPrefs.GetInt("Progress");
         if (index > 0) {
             index = index - 1;
-            if (index > 0 && index >= lvllocked) {
+            if (index > 0 && index >= progressCurrent) {
                 lvlLock.SetActive(true);
             }
             else {

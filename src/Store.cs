@@ -44,14 +44,14 @@ public class Store : MonoBehaviour {
 	public void StoreNext(){
 		txt.text = string.Empty;
 		NECOINS.SetActive (false);
-		int getCheck = PlayerPrefs.GetInt ("Progress");
+		int progressCurrent = PlayerPrefs.GetInt ("Progress");
 		// Moving right stops at index 4.
 		if (index < 4) {
 			index++;
 
 			// The level is locked when index reaches Progress. For example, with Progress 2, index
 			// 1 is open and index 2 is locked.
-			if (index < getCheck) {
+			if (index < progressCurrent) {
 				lvlLock.SetActive (false);
 			} else {
 				lvlLock.SetActive (true);
@@ -82,12 +82,12 @@ public class Store : MonoBehaviour {
 	public void StorePrvious(){
 		txt.text = string.Empty;
 		NECOINS.SetActive (false);
-		int getCheck = PlayerPrefs.GetInt ("Progress");
+		int progressCurrent = PlayerPrefs.GetInt ("Progress");
 		if (index > 0) {
 			index--;
 			// Moving left locks from Progress on, as moving right does, but index 0 stays open. For
 			// example, with Progress 2, index 2 shows the lock.
-			if (index > 0 && index >= getCheck) {
+			if (index > 0 && index >= progressCurrent) {
 				lvlLock.SetActive (true);
 			} else {
 				lvlLock.SetActive (false);
