@@ -13,7 +13,7 @@ public class AudioScript : MonoBehaviour
 	
 	bool nextSong;
 	
-	int num;
+	int songIndex;
 	
 
 	AudioSource[] _sources;
@@ -31,7 +31,7 @@ public class AudioScript : MonoBehaviour
 	void Start ()
 	{
 	
-		num = 1;
+		songIndex = 1;
 		StartCoroutine(playSongs());
 	    
 	}
@@ -39,8 +39,8 @@ public class AudioScript : MonoBehaviour
 	void Update ()
 	{
 
-		if(num==songs.Length)
-			num=0;
+		if(songIndex==songs.Length)
+			songIndex=0;
 		if(nextSong)
 		{
 			StartCoroutine(playSongs());
@@ -51,19 +51,19 @@ public class AudioScript : MonoBehaviour
 	
 	IEnumerator playSongs()
 	{
-		while(num<=songs.Length)
+		while(songIndex<=songs.Length)
 		{
-	     if(num==songs.Length)
-		   num =0;
-		 Debug.Log("num"+num);
+	     if(songIndex==songs.Length)
+		   songIndex =0;
+		 Debug.Log("num"+songIndex);
 			
 		// The required source only gives the clip length for the wait; the sound comes from
 		// _sources.
-		GetComponent<AudioSource>().clip=songs[num];
-		_sources[num].Play();
-		 _sources[num].volume = 0.5f;
+		GetComponent<AudioSource>().clip=songs[songIndex];
+		_sources[songIndex].Play();
+		 _sources[songIndex].volume = 0.5f;
 		yield return new WaitForSeconds(GetComponent<AudioSource>().clip.length);
-		num++;
+		songIndex++;
 		}
 		
 	}
@@ -73,21 +73,21 @@ public class AudioScript : MonoBehaviour
 		if(GUI.Button(new Rect(Screen.width*0.87f,Screen.width*0.9f,Screen.width*0.1f,Screen.width*0.1f),string.Empty,NextBtnTex))
 		{
 			StopAllCoroutines();
-			_sources[num].Stop();
+			_sources[songIndex].Stop();
 			nextSong = true;
-			num++;
+			songIndex++;
 				Debug.Log("press");
 		}
 		
 		if(GUI.Button(new Rect(Screen.width*0.73f,Screen.width*0.9f,Screen.width*0.1f,Screen.width*0.1f),string.Empty,prevBtnTex))
 		{
 				StopAllCoroutines();
-			_sources[num].Stop();
+			_sources[songIndex].Stop();
 			nextSong=true;
 			
 			// Previous stops at the first song instead of wrapping to the last.
-			if(num>0)
-				num--;
+			if(songIndex>0)
+				songIndex--;
 						Debug.Log("press");
 		}
 	}

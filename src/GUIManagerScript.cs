@@ -43,7 +43,7 @@ public class GUIManagerScript : MonoBehaviour {
 	public GUIStyle pauseBtnTex;	
 	public GUIStyle HornTex;
 	public static bool goalAchived = false;
-	bool flag = true;
+	bool coinsNotBanked = true;
 	public static bool onetime = false;
 	public Text CoinText;
 	public GameObject car;
@@ -65,7 +65,7 @@ public class GUIManagerScript : MonoBehaviour {
 		print ("gamePlay and hide banners");
 
 		HealthBar.Health = 100;
-		flag = true;
+		coinsNotBanked = true;
 		goalAchived = false;
 		onetime = true;
 		showUI = false;
@@ -210,9 +210,9 @@ public class GUIManagerScript : MonoBehaviour {
 
 		if (showUI) {
 	
-			// flag limits the coin banking and the lose call to one time per game over, although
-			// OnGUI keeps running. coinsInc is added to the saved TotalCoins.
-			if (flag) {
+			// coinsNotBanked limits the coin banking and the lose call to one time per game over,
+			// although OnGUI keeps running. coinsInc is added to the saved TotalCoins.
+			if (coinsNotBanked) {
 				PlayerPrefs.SetInt ("TotalCoins", PlayerPrefs.GetInt ("TotalCoins") + powerUpsTrigger.coinsInc);
 
 
@@ -222,7 +222,7 @@ public class GUIManagerScript : MonoBehaviour {
 
 				C3.Instance.lose ();
 
-				flag = !flag;
+				coinsNotBanked = !coinsNotBanked;
 			} 
 
 
