@@ -241,11 +241,9 @@ public class AdsManager : MonoBehaviour
     void RequestInterstitial(string id)
     {
 
-        string adUnitId = id;
-
         if (interstitial != null) { interstitial.Destroy(); }
         // Initialize an InterstitialAd.
-        interstitial = new InterstitialAd(adUnitId);
+        interstitial = new InterstitialAd(id);
 
 
         // Register for ad events.
@@ -495,8 +493,6 @@ public class AdsManager : MonoBehaviour
 
     public void HandleRewardBasedVideoRewarded(object sender, Reward args)
     {
-        string type = args.Type;
-        double amount = args.Amount;
     }
 
     public void HandleRewardBasedVideoLeftApplication(object sender, EventArgs args)
